@@ -64,6 +64,7 @@ public class LevelSelection : MonoBehaviour
 			Loading.SetActive (true);
 			SoundManager.Instance.StopGamePlaySound ();
 			PlayerPrefs.SetInt ("LevelNo", lastno);
+			Time.timeScale = 1;
 			Application.LoadLevel ("GamePlay");
 		}
 	}
