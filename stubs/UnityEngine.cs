@@ -46,6 +46,7 @@ namespace UnityEngine
 			var disabled = Tree(true).Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 			active = value;
 			Console.WriteLine((value ? "show " : "hide ") + name);
+			if (value) return;
 			Engine.StopCoroutines();
 			disabled.ForEach(behaviour => Engine.Send(behaviour, "OnDisable"));
 		}
