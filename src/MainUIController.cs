@@ -18,8 +18,7 @@ public class MainUIController : MonoBehaviour
         // dialog shows on the first launch.
         CheckRateUsDiloge (PlayerPrefs.GetInt("RateValue"));
 		_AudioSource = GetComponent<AudioSource>();
-		// This uses SoundManager.Instance, which is only assigned in SoundManager.Start, so that
-		// Start must already have run.
+		// This uses SoundManager.Instance, which SoundManager.Awake assigns before any Start runs.
 		SetGamePlaySound();
 
 

@@ -15,7 +15,8 @@ public class PlayOneShot_Sucess : MonoBehaviour {
            
 	}
 	
+	// This object's own AudioSource is disabled with it, so the clip plays on a source of its own.
 	void OnDisable () {
-        _AudioSource.PlayOneShot(_AudioClip);
+        AudioSource.PlayClipAtPoint(_AudioClip, transform.position);
 	}
 }

@@ -14,14 +14,14 @@ public class SoundManager : MonoBehaviour
 	void Awake()
 	{
 		audio_source = GetComponent<AudioSource>();
+		// Instance is set here, since Awake runs before every Start, and other Start methods use it.
+		Instance = this;
 	}
 
 	// Use this for initialization
 	void Start()
 	{
-		// Instance is set here and not in Awake, so callers in other Start methods depend on this
-		// one running first. DontDestroyOnLoad keeps the music playing across scene loads.
-		Instance = this;
+		// DontDestroyOnLoad keeps the music playing across scene loads.
 		DontDestroyOnLoad(gameObject);
 		audio_source.Play ();
 

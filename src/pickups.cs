@@ -23,7 +23,8 @@ public class pickups : MonoBehaviour
     }
     void OnTriggerEnter(Collider col)
     {
-        if(col.gameObject.tag == "Pickup")
+        // A collected pickup's marker is off, so entering it again before it hides counts nothing.
+        if(col.gameObject.tag == "Pickup" && col.transform.parent.GetComponent<MapMarker>().isActive)
         {
 			// The trigger is a child object. Its parent carries the MapMarker and is the object
 			// that gets hidden.
@@ -33,7 +34,7 @@ public class pickups : MonoBehaviour
 
             count = count + 1;
 
-            counterbar.fillAmount = 0.04f;
+            counterbar.fillAmount = count * 0.04f;
 
             SetCountText();
         }

@@ -6,6 +6,8 @@ using Random = UnityEngine.Random;
 public class stoptrafficcar : MonoBehaviour
 {
 	public splineMove sp;
+	// Tagged vehicles now in the zone: the car resumes only when the last of them leaves.
+	int inside;
 	// Use this for initialization
 	void Start ()
 	{
@@ -15,9 +17,10 @@ public class stoptrafficcar : MonoBehaviour
 	void OnTriggerEnter(Collider col)
 	{
 		print (col.gameObject.tag);
-		// The exit check uses the same tags, so every stop here gets a matching resume.
+		// The exit check uses the same tags, so the last vehicle to leave resumes the car.
 		if(col.gameObject.tag == "Player" || col.gameObject.tag == "Traffic"||col.gameObject.tag == "Destination" )
 		{
+			inside++;
 			print ("helloo");
 			// Timed pause of 60 seconds; leaving the trigger resumes sooner.
 			sp.Pause (60);
@@ -36,6 +39,7 @@ public class stoptrafficcar : MonoBehaviour
 
 		if(col.gameObject.tag == "Player" || col.gameObject.tag == "Traffic" ||col.gameObject.tag == "Destination")
 		{
+			if (--inside > 0) return;
 			sp.Resume ();
 
 			AutoMoveAndRotate [] things = sp.gameObject.GetComponentsInChildren<AutoMoveAndRotate> ();

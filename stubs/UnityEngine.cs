@@ -96,6 +96,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		public Transform parent { get; private set; }
+		public Vector3 position;
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
@@ -140,7 +141,7 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			if (clip == null) return;
+			if (clip == null || Disabled()) return;
 			isPlaying = true;
 			Console.WriteLine($"audio {name} play {clip.name}");
 		}
@@ -153,11 +154,26 @@ namespace UnityEngine
 
 		public void PlayOneShot(AudioClip clip)
 		{
-			if (clip != null) Console.WriteLine($"audio {name} oneshot {clip.name}");
+			if (clip != null && !Disabled()) Console.WriteLine($"audio {name} oneshot {clip.name}");
 		}
+
+		/// <summary>Unity plays nothing on the source of a hidden object, and warns.</summary>
+		bool Disabled()
+		{
+			if (!gameObject.activeInHierarchy) Console.WriteLine("Can not play a disabled audio source");
+			return !gameObject.activeInHierarchy;
+		}
+
+		/// <summary>Plays the clip at that point on a source of its own.</summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Console.WriteLine($"audio {position} oneshot {clip.name}");
 	}
 
 	public class AudioClip : Object { }
+
+	public record struct Vector3(float x, float y, float z)
+	{
+		public override string ToString() => $"({x}, {y}, {z})";
+	}
 
 	public class Sprite : Object { }
 

@@ -107,7 +107,7 @@ public class JobTests
 	{
 		Shows(Play("GamePlay", "enter Bike Coin1"), "text CountText Count:1", "image CounterBar fill 0.04");
 		Assert.False(GameObject.Find("Pickup1").GetComponent<MapMarker>().isActive);
-		Shows(Play(null, "wait 0.4"), "hide Pickup1", "audio Pickup1 oneshot success");
+		Shows(Play(null, "wait 0.4"), "hide Pickup1", "audio (0, 0, 0) oneshot success");
 		var last = Play(null, "enter Bike Coin2", "enter Bike Coin3", "enter Bike Coin4", "enter Bike Coin5", "enter Bike Coin6");
 		Shows(last, "show LevelComplete", "hide BikeSound");
 		Assert.Equal(0f, Time.timeScale);
