@@ -12,18 +12,18 @@ public class LevelSelection : MonoBehaviour
 	void Start ()
 	{
 		lastno = 0;
-		int l = PlayerPrefs.GetInt ("UnlockLevels");
+		int unlocked = PlayerPrefs.GetInt ("UnlockLevels");
 		NormelImg = Levels.transform.GetChild(0).gameObject.GetComponent<Image>().sprite;
 
 		// A stored 0 means the key is unset. Level one is always unlocked and saved.
-		if (l == 0) 
+		if (unlocked == 0) 
 		{
-			l = 1;
+			unlocked = 1;
 			PlayerPrefs.SetInt ("UnlockLevels", 1);
 		}
 
 		// Child 1 of each level button is its lock overlay. Hiding it marks the level unlocked.
-		for (int i = 0; i < l; i++) 
+		for (int i = 0; i < unlocked; i++) 
 		{
 			Levels.transform.GetChild(i).GetChild(1).gameObject.SetActive (false);
 		}

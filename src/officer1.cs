@@ -29,7 +29,7 @@ public class officer1 : MonoBehaviour
 
 			officerr1.SetActive(false);
 			officerr.SetActive(true);
-			StartCoroutine(waitt());
+			StartCoroutine(lvlcomplete());
 
 			
 		}
@@ -38,7 +38,7 @@ public class officer1 : MonoBehaviour
 	/// Waits one second of scaled time, then ends the level. timeScale is zeroed last so that this
 	/// wait still completes.
 	/// </summary>
-	IEnumerator waitt()
+	IEnumerator lvlcomplete()
 	{
 		yield return new WaitForSeconds(1);
 

@@ -30,7 +30,7 @@ public class pickups : MonoBehaviour
 			// that gets hidden.
 			col.transform.parent.GetComponent<MapMarker>().isActive = false;
 
-			   StartCoroutine(fun(col.transform.parent.gameObject));
+			   StartCoroutine(HidePickup(col.transform.parent.gameObject));
 
             count = count + 1;
 
@@ -53,7 +53,7 @@ public class pickups : MonoBehaviour
 			}
 		}
 
-    IEnumerator fun(GameObject obj)
+    IEnumerator HidePickup(GameObject obj)
     {
         _AudioSource.PlayOneShot(_AudioClip);
         _AudioSource9.PlayOneShot(_AudioClip);
