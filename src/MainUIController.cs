@@ -106,7 +106,7 @@ public class MainUIController : MonoBehaviour
 		}
 		// This saves Value + 1. For example, 4 is saved as 5, so the dialog is skipped on the next
 		// launch.
-		PlayerPrefs.SetInt("RateValue", Value += 1);
+		PlayerPrefs.SetInt("RateValue", Value + 1);
 	}
 	#endregion
 
